@@ -440,7 +440,7 @@ namespace finance
 					maxtime=(DateTime)ds.Tables[0].Rows[i]["daytime"];
 			}
 			// The net total is income minus expense, for example 500 in and 120 out gives 380.
-			this.dataGrid1.CaptionText="帐务日"+mintime.ToLongDateString()+"从到"+maxtime.ToLongDateString()+"期间收支总计"+Convert.ToDecimal(financein-financeout)+"元 其中:收入入帐"+financein+"元 支出入帐"+financeout+"元";
+			this.dataGrid1.CaptionText="帐务日"+mintime.ToLongDateString()+"从到"+maxtime.ToLongDateString()+"期间收支总计"+(financein-financeout)+"元 其中:收入入帐"+financein+"元 支出入帐"+financeout+"元";
 		}
 
 		private void LedgerQueryForm_Load(object sender, System.EventArgs e)
