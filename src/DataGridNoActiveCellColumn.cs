@@ -11,8 +11,7 @@ namespace finance
 	{
 		protected override void Edit(CurrencyManager source,int rowNum,Rectangle bounds,bool readOnly,string displayText,bool cellIsVisible)
 		{
-			DataGrid grid=this.DataGridTableStyle.DataGrid;
-			grid.Select(rowNum);
+			this.DataGridTableStyle.DataGrid.Select(rowNum);
 		}
 	}
 }
